@@ -32,7 +32,7 @@ public class EndGameManager : MonoBehaviour
     public void RestartGame()
     {
         // GameManager survives scene loads, so day must be reset by hand.
-        GameManager.Instance.day = 0;
+        GameManager.Instance.day = 1;
         SceneManager.LoadScene(SceneManager.GetActiveScene().buildIndex);
     }
 }
