@@ -19,22 +19,22 @@ Engine.Run(0.1f);
 Show("3. cable cut");
 GameObject.FindObjectOfType<Cutted>().cutted();
 Show("3. soldier's cut");
+var end = GameObject.FindObjectOfType<EndGameManager>();
+end.wood = end.goldenKey = true;
+Engine.Run(0.1f);
+Show("4. wood and golden key found");
+GameObject.FindObjectOfType<EndGameManager>().RestartGame();
+Engine.Run(4.5f);
+Show("5. restarted");
 while (GameManager.Instance.day <= 5)
 {
     Scenes.Catch();
     Engine.Run(17);
-    Show("4. caught again");
+    Show("5. caught again");
 }
-GameObject.FindObjectOfType<EndGameManager>().RestartGame();
-Engine.Run(4.5f);
-Show("4. restarted");
-Scenes.Catch();
-Engine.Run(17);
-Show("4. caught after the restart");
-var end = GameObject.FindObjectOfType<EndGameManager>();
-end.wood = end.goldenKey = true;
-Engine.Run(0.1f);
-Show("5. wood and golden key found");
+Scenes.Play(args.FirstOrDefault() == "hard" ? "Easy" : "Hard");
+Engine.Run(0.5f);
+Show("6. back to the menu, the other difficulty");
 
 /// <summary>One line of what the player sees.</summary>
 static void Show(string step)

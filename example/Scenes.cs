@@ -12,12 +12,12 @@ public static class Scenes
 {
     static GameObject caughtBy;
 
-    /// <summary>Registers Menu, Game and EndGame in build order.</summary>
+    /// <summary>Registers Menu, Game and EndGame (with the restart button's EndGameManager) in build order.</summary>
     public static void Register()
     {
         Engine.scenes.Add(("Menu", Menu));
         Engine.scenes.Add(("Game", Game));
-        Engine.scenes.Add(("EndGame", () => { }));
+        Engine.scenes.Add(("EndGame", () => new GameObject("EndGameManager").AddComponent<EndGameManager>()));
     }
 
     /// <summary>Loads the menu, ticks the toggle named Easy or Hard, then loads the game.</summary>

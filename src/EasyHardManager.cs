@@ -22,6 +22,9 @@ public class EasyHardManager : MonoBehaviour
         }
         else
         {
+            // The kept manager's toggles went with the menu it came from, so it takes this menu's.
+            Instance.toogleEasy = toogleEasy;
+            Instance.toogleHard = toogleHard;
             Destroy(this.gameObject);
         }
     }

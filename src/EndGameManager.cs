@@ -9,6 +9,10 @@ public class EndGameManager : MonoBehaviour
     public bool wood;
     public bool goldenKey;
     bool endGame;
+    /// <summary>
+    /// The game scene the end was reached from; RestartGame runs in the EndGame scene, so it loads this one.
+    /// </summary>
+    static int gameScene;
 
     void Start()
     {
@@ -22,6 +26,7 @@ public class EndGameManager : MonoBehaviour
         {
             // The flags stay true, so this guard keeps the scene load from repeating each frame.
             endGame = true;
+            gameScene = SceneManager.GetActiveScene().buildIndex;
             SceneManager.LoadScene("EndGame");
         }
     }
@@ -33,6 +38,6 @@ public class EndGameManager : MonoBehaviour
     {
         // GameManager survives scene loads, so day must be reset by hand.
         GameManager.Instance.day = 1;
-        SceneManager.LoadScene(SceneManager.GetActiveScene().buildIndex);
+        SceneManager.LoadScene(gameScene);
     }
 }

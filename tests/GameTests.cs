@@ -181,13 +181,11 @@ public class GameTests
     [Fact]
     public void ReloadedSceneKeepsTheFirstManagers()
     {
-        Scenes.Play("Hard");
+        Scenes.Play("Easy");
         Reload(3);
         var first = new MonoBehaviour[] { Manager, AudioManager.Instance, EasyHardManager.Instance };
         Array.ForEach(first, manager => manager.gameObject.name = "first");
-        SceneManager.LoadScene("Menu");
-        Engine.Step(1f / 60);
-        SceneManager.LoadScene("Game");
+        Scenes.Play("Hard");
         Engine.Step(1f / 60);
         Assert.Equal(first, new MonoBehaviour[] { Manager, AudioManager.Instance, EasyHardManager.Instance });
         Assert.False(Shown("GameManager") || Shown("AudioManager") || Shown("EasyHardManager"));
@@ -236,9 +234,12 @@ public class GameTests
     {
         Scenes.Play("Easy");
         Reload(6);
+        var end = GameObject.FindObjectOfType<EndGameManager>();
+        end.wood = end.goldenKey = true;
+        Engine.Step(1f / 60);
         GameObject.FindObjectOfType<EndGameManager>().RestartGame();
         Engine.Run(4.5f);
-        Assert.Equal(1, Manager.day);
+        Assert.Equal(("Game", 1f), (SceneManager.GetActiveScene().name, Manager.day));
         Assert.Equal(3, Printed("scene: Game"));
         Assert.True(Shown("Jumpscare3"));
         Assert.False(Shown("GameOverPanel"));
