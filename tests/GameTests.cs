@@ -10,8 +10,8 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// One test a job, then the rules they rest on, through the scenes as example/ builds them and the
-/// stand-in's frame loop. Each test starts from a clean engine and no managers.
+/// What the player does, then the rules it rests on, through the scenes as example/ builds them and
+/// the stand-in's frame loop. Each test starts from a clean engine and no managers.
 /// </summary>
 public class GameTests
 {
